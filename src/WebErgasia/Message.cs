@@ -1,0 +1,14 @@
+using System.Web.UI;
+using System.Web;
+
+namespace WebErgasia
+{
+    public class Message
+    {
+        public static void Show(Page p,string s)
+        {
+            string cstrScript= "alert(\""+s+"\")";
+            ScriptManager.RegisterStartupScript(p,p.GetType(),"ServerControlScript",cstrScript,true);
+        }
+    }
+}
