@@ -8,7 +8,7 @@ namespace WebErgasia
         public static void Show(Page p,string s)
         {
             string cstrScript= "alert(\""+s+"\")";
-            ScriptManager.RegisterStartupScript(p,p.GetType(),"ServerControlScript",cstrScript,true);
+            p.ClientScript.RegisterStartupScript(p.GetType(),"ServerControlScript",cstrScript,true);
         }
     }
 }
