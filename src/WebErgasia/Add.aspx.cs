@@ -181,6 +181,7 @@ namespace WebErgasia
                 if (ext.Equals(".jpg") || ext.Equals(".jpeg") || ext.Equals(".png"))
                 {
                     Image1.ImageUrl = "Images/" + FileUpload1.FileName;
+                    FileUpload1.SaveAs(Server.MapPath(Image1.ImageUrl));
 
                 }
                 else
@@ -198,7 +199,7 @@ namespace WebErgasia
 
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            Page.Response.Redirect("Webform1.aspx?username=" + username + "&password=" + password);
+            Page.Response.Redirect("WebForm1.aspx?username=" + username + "&password=" + password);
         }
 
         protected void Calendar1_SelectionChanged(object sender, EventArgs e)

@@ -43,7 +43,7 @@ namespace WebErgasia
 
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            this.Page.Response.Redirect("Webform1.aspx?username="+username+"&password="+password);
+            this.Page.Response.Redirect("WebForm1.aspx?username="+username+"&password="+password);
 
         }
     }

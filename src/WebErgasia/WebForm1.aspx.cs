@@ -35,6 +35,7 @@ namespace WebErgasia
                 if (ext.Equals(".jpg") || ext.Equals(".jpeg") || ext.Equals(".png"))
                 {
                     pic = "Images/" + FileUpload1.FileName;
+                    FileUpload1.SaveAs(Server.MapPath(pic));
                     if (!TextBox2.Text.Equals("") && !TextBox2.Text.Equals(null) && !TextBox3.Text.Equals("") && !TextBox3.Text.Equals(""))
                     {
                         SqlDataSource1.UpdateCommand = "Update Table1 Set Picture=@NewPicture where ContactName=@PictureContactName and ContactFullName=@PictureContactFullName ";
