@@ -21,7 +21,7 @@ namespace WebErgasia.Tests
             string photo = browser.User + ".png";
             browser.AddContact("Mary Jones", "2107654321", photo);
             Assert.Contains("src=\"Images/" + photo + "\"", browser.Html);
-            Assert.Equal(Browser.Png, browser.Get("Images/" + photo).Response.Content.ReadAsByteArrayAsync().Result);
+            Assert.Equal(Browser.Png, browser.Get("Images/" + photo).Bytes);
             Assert.Contains("<td>Road 3</td><td>13/5/1990</td><td><img src=\"Images/" + photo + "\"", browser.Get("WebForm1.aspx" + browser.Query).Html);
             browser.Get("Add.aspx" + browser.Query);
             string day = Regex.Match(browser.Html, "__doPostBack\\('Calendar1','(\\d+)'\\)\" [^>]*>1<").Groups[1].Value;

@@ -62,7 +62,7 @@ namespace WebErgasia.Tests
             var names = new Dictionary<string, string> { ["TextBox2"] = "Mary", ["TextBox3"] = fullName, ["Button3"] = "Button3" };
             string file = browser.User + ".png";
             Assert.Contains("<img src=\"Images/" + file + "\"", browser.Post(names, file).Html);
-            Assert.Equal(Browser.Png, browser.Get("Images/" + file).Response.Content.ReadAsByteArrayAsync().Result);
+            Assert.Equal(Browser.Png, browser.Get("Images/" + file).Bytes);
             Assert.Equal("Wrong format of image", browser.Get("WebForm1.aspx" + browser.Query).Post(names, "photo.gif").Alert);
             Assert.Equal("Photo not selected", browser.Post(names, "").Alert);
         }

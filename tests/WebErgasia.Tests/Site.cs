@@ -93,6 +93,8 @@ namespace WebErgasia.Tests
 
         public string Location => Response.Headers.Location?.ToString();
 
+        public byte[] Bytes => Response.Content.ReadAsByteArrayAsync().Result;
+
         public Browser Get(string path)
         {
             url = path;
