@@ -17,7 +17,7 @@
         <p>
             <asp:Label ID="Label3" runat="server" Text="Password" />
             <asp:Image ID="Image2" runat="server" />
-            <asp:TextBox ID="TextBox2" runat="server" />
+            <asp:TextBox ID="TextBox2" runat="server" TextMode="Password" />
         </p>
         <asp:HyperLink ID="HyperLink1" runat="server" NavigateUrl="Register.aspx" Text="Register" />
         <asp:Button ID="Button1" runat="server" Text="Log in" OnClick="Button1_Click" />

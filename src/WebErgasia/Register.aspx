@@ -17,7 +17,7 @@
         <p>
             <asp:Label ID="Label3" runat="server" Text="Password" />
             <asp:Image ID="Image2" runat="server" />
-            <asp:TextBox ID="TextBox2" runat="server" />
+            <asp:TextBox ID="TextBox2" runat="server" TextMode="Password" />
         </p>
         <p>
             <asp:Label ID="Label4" runat="server" Text="Email" />
