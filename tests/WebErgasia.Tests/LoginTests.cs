@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Xunit;
 
 namespace WebErgasia.Tests
@@ -11,11 +10,6 @@ namespace WebErgasia.Tests
         public LoginTests(Site site)
         {
             this.site = site;
-        }
-
-        private static Dictionary<string, string> Form(string user, string password, string email)
-        {
-            return new Dictionary<string, string> { ["TextBox1"] = user, ["TextBox2"] = password, ["TextBox3"] = email, ["Button1"] = "Register" };
         }
 
         [Fact]
@@ -31,15 +25,13 @@ namespace WebErgasia.Tests
         public void RegisterRefusesTakenNameBadEmailAndEmptyFieldStoringNothing()
         {
             var taken = new Browser(site).LogIn();
-            var browser = new Browser(site).Get("Register.aspx");
-            Assert.Equal("The username or  the email or both are been used from another user", browser.Post(Form(taken.User, "pw2", browser.User + "@example.com")).Alert);
-            Assert.Equal("The username or  the email or both are been used from another user", browser.Post(Form(browser.User, "pw2", taken.User + "@example.com")).Alert);
-            Assert.Equal("Email not valid", browser.Post(Form(browser.User, "pw2", "mary@example")).Alert);
-            Assert.Equal("A field of form is empty or null", browser.Post(Form(browser.User, "", browser.User + "@example.com")).Alert);
-            browser.Get("Login.aspx").Post(new Dictionary<string, string> { ["TextBox1"] = taken.User, ["TextBox2"] = "pw2", ["Button1"] = "Log in" });
-            Assert.Equal("Wrong userName and password.A user with this data does not exist", browser.Alert);
-            browser.Get("Login.aspx").Post(new Dictionary<string, string> { ["TextBox1"] = browser.User, ["TextBox2"] = "pw2", ["Button1"] = "Log in" });
-            Assert.Equal("Wrong userName and password.A user with this data does not exist", browser.Alert);
+            var browser = new Browser(site);
+            Assert.Equal("The username or  the email or both are been used from another user", browser.Register(taken.User, "pw2", browser.User + "@example.com").Alert);
+            Assert.Equal("The username or  the email or both are been used from another user", browser.Register(browser.User, "pw2", taken.User + "@example.com").Alert);
+            Assert.Equal("Email not valid", browser.Register(browser.User, "pw2", "mary@example").Alert);
+            Assert.Equal("A field of form is empty or null", browser.Register(browser.User, "", browser.User + "@example.com").Alert);
+            Assert.Equal("Wrong userName and password.A user with this data does not exist", browser.LogIn(taken.User, "pw2").Alert);
+            Assert.Equal("Wrong userName and password.A user with this data does not exist", browser.LogIn(browser.User, "pw2").Alert);
         }
     }
 }

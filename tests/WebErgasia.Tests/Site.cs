@@ -145,12 +145,21 @@ namespace WebErgasia.Tests
             return Post(new Dictionary<string, string> { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = argument });
         }
 
+        public Browser Register(string user, string password, string email)
+        {
+            return Get("Register.aspx").Post(new Dictionary<string, string> { ["TextBox1"] = user, ["TextBox2"] = password, ["TextBox3"] = email, ["Button1"] = "Register" });
+        }
+
+        public Browser LogIn(string user, string password)
+        {
+            return Get("Login.aspx").Post(new Dictionary<string, string> { ["TextBox1"] = user, ["TextBox2"] = password, ["Button1"] = "Log in" });
+        }
+
         // Registers this browser's user and logs in.
         public Browser LogIn()
         {
-            Get("Register.aspx").Post(new Dictionary<string, string> { ["TextBox1"] = User, ["TextBox2"] = Password, ["TextBox3"] = User + "@example.com", ["Button1"] = "Register" });
-            Assert.Equal("/Login.aspx", Location);
-            return Get("Login.aspx").Post(new Dictionary<string, string> { ["TextBox1"] = User, ["TextBox2"] = Password, ["Button1"] = "Log in" });
+            Assert.Equal("/Login.aspx", Register(User, Password, User + "@example.com").Location);
+            return LogIn(User, Password);
         }
 
         public Dictionary<string, string> Contact(string fullName, string telephone)
