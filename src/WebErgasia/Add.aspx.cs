@@ -24,8 +24,12 @@ namespace WebErgasia
         protected void Page_Load(object sender, EventArgs e)
         {
             Body.Attributes.Add("bgcolor","LemonChiffon");
-            username = Request.QueryString["username"];
-            password= Request.QueryString["password"];
+            username = (string)Session["username"];
+            password = (string)Session["password"];
+            if (username == null)
+            {
+                Response.Redirect("Login.aspx");
+            }
             ImageButton1.ImageUrl = "pictures/Home.png";
         }
         protected void Button3_Click(object sender, EventArgs e)
@@ -180,7 +184,7 @@ namespace WebErgasia
                 string ext = System.IO.Path.GetExtension(this.FileUpload1.PostedFile.FileName);
                 if (ext.Equals(".jpg") || ext.Equals(".jpeg") || ext.Equals(".png"))
                 {
-                    Image1.ImageUrl = "Images/" + FileUpload1.FileName;
+                    Image1.ImageUrl = "Images/" + Guid.NewGuid().ToString("N") + ext;
                     FileUpload1.SaveAs(Server.MapPath(Image1.ImageUrl));
 
                 }
@@ -199,7 +203,7 @@ namespace WebErgasia
 
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            Page.Response.Redirect("WebForm1.aspx?username=" + username + "&password=" + password);
+            Page.Response.Redirect("WebForm1.aspx");
         }
 
         protected void Calendar1_SelectionChanged(object sender, EventArgs e)

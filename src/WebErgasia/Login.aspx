@@ -22,10 +22,9 @@
         <asp:HyperLink ID="HyperLink1" runat="server" NavigateUrl="Register.aspx" Text="Register" />
         <asp:Button ID="Button1" runat="server" Text="Log in" OnClick="Button1_Click" />
         <asp:SqlDataSource ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:ConnectionString %>" ProviderName="<%$ ConnectionStrings:ConnectionString.ProviderName %>"
-            SelectCommand="SELECT UserName, Passw FROM [Table] WHERE UserName = @UserName AND Passw = @Passw">
+            SelectCommand="SELECT UserName, Passw FROM [Table] WHERE UserName = @UserName">
             <SelectParameters>
                 <asp:ControlParameter Name="UserName" ControlID="TextBox1" PropertyName="Text" />
-                <asp:ControlParameter Name="Passw" ControlID="TextBox2" PropertyName="Text" />
             </SelectParameters>
         </asp:SqlDataSource>
     </form>

@@ -40,7 +40,7 @@ namespace WebErgasia
             }
             try
             {
-                password = dat[0][1].ToString();
+                password = PasswordHash.Matches(TextBox2.Text, dat[0][1].ToString()) ? dat[0][1].ToString() : "";
                 
             }
             catch
@@ -59,7 +59,9 @@ namespace WebErgasia
             else
             {
                 Message.Show(this, "Ok welcome to a new Page");
-                Page.Response.Redirect("WebForm1.aspx?username=" + TextBox1.Text + "&password=" + TextBox2.Text);
+                Session["username"] = username;
+                Session["password"] = password;
+                Page.Response.Redirect("WebForm1.aspx");
             }
 
         }

@@ -72,7 +72,7 @@ namespace WebErgasia
                     try
                     {
                         SqlDataSource1.InsertParameters.Add("UserName", username);
-                        SqlDataSource1.InsertParameters.Add("Passw", password);
+                        SqlDataSource1.InsertParameters.Add("Passw", PasswordHash.Create(password));
                         SqlDataSource1.InsertParameters.Add("Email", email);
                         SqlDataSource1.Insert();
                         Page.Response.Redirect("Login.aspx"); ;

@@ -23,8 +23,8 @@
             SelectCommand="SELECT Id, ContactName, ContactFullName, Telephone_Number, EmailAddress, Country, City, Address, BirthDate, Picture FROM Table1 WHERE Telephone_Number = @SearchValue AND OwnerUser = @SearchOwner AND [Password] = @SearchPassword">
             <SelectParameters>
                 <asp:ControlParameter Name="SearchValue" ControlID="TextBox1" PropertyName="Text" />
-                <asp:QueryStringParameter Name="SearchOwner" QueryStringField="username" />
-                <asp:QueryStringParameter Name="SearchPassword" QueryStringField="password" />
+                <asp:SessionParameter Name="SearchOwner" SessionField="username" />
+                <asp:SessionParameter Name="SearchPassword" SessionField="password" />
             </SelectParameters>
         </asp:SqlDataSource>
     </form>

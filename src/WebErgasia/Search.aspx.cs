@@ -14,8 +14,8 @@ namespace WebErgasia
         protected void Page_Load(object sender, EventArgs e)
         {
             Body.Attributes.Add("bgcolor","LemonChiffon");
-            username = Request.QueryString["username"];
-            password = Request.QueryString["password"];
+            username = (string)Session["username"];
+            password = (string)Session["password"];
             ImageButton1.ImageUrl = "pictures/back.png";
         }
         
@@ -43,7 +43,7 @@ namespace WebErgasia
 
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            this.Page.Response.Redirect("WebForm1.aspx?username="+username+"&password="+password);
+            this.Page.Response.Redirect("WebForm1.aspx");
 
         }
     }

@@ -42,8 +42,8 @@
             SelectCommand="SELECT Id, ContactName, ContactFullName, Telephone_Number, EmailAddress, Country, City, Address, BirthDate, Picture FROM Table1 WHERE OwnerUser = @OwnerUser AND [Password] = @Password"
             UpdateCommand="UPDATE Table1 SET ContactName = @ContactName, ContactFullName = @ContactFullName, Telephone_Number = @Telephone_Number, EmailAddress = @EmailAddress, Country = @Country, City = @City, Address = @Address, BirthDate = @BirthDate, Picture = @Picture WHERE Id = @Id">
             <SelectParameters>
-                <asp:QueryStringParameter Name="OwnerUser" QueryStringField="username" />
-                <asp:QueryStringParameter Name="Password" QueryStringField="password" />
+                <asp:SessionParameter Name="OwnerUser" SessionField="username" />
+                <asp:SessionParameter Name="Password" SessionField="password" />
             </SelectParameters>
         </asp:SqlDataSource>
     </form>

@@ -34,16 +34,18 @@ namespace WebErgasia
                 string ext = System.IO.Path.GetExtension(this.FileUpload1.PostedFile.FileName);
                 if (ext.Equals(".jpg") || ext.Equals(".jpeg") || ext.Equals(".png"))
                 {
-                    pic = "Images/" + FileUpload1.FileName;
+                    pic = "Images/" + Guid.NewGuid().ToString("N") + ext;
                     FileUpload1.SaveAs(Server.MapPath(pic));
                     if (!TextBox2.Text.Equals("") && !TextBox2.Text.Equals(null) && !TextBox3.Text.Equals("") && !TextBox3.Text.Equals(""))
                     {
-                        SqlDataSource1.UpdateCommand = "Update Table1 Set Picture=@NewPicture where ContactName=@PictureContactName and ContactFullName=@PictureContactFullName ";
+                        SqlDataSource1.UpdateCommand = "Update Table1 Set Picture=@NewPicture where ContactName=@PictureContactName and ContactFullName=@PictureContactFullName and OwnerUser=@PictureOwner and [Password]=@PicturePassword";
                         DataSourceParameters.Set(SqlDataSource1.UpdateParameters, "NewPicture", pic);
                         DataSourceParameters.Set(SqlDataSource1.UpdateParameters, "PictureContactName", TextBox2.Text);
                         DataSourceParameters.Set(SqlDataSource1.UpdateParameters, "PictureContactFullName", TextBox3.Text);
+                        DataSourceParameters.Set(SqlDataSource1.UpdateParameters, "PictureOwner", username);
+                        DataSourceParameters.Set(SqlDataSource1.UpdateParameters, "PicturePassword", password);
+                        SqlDataSource1.Update();
                     }
-                    SqlDataSource1.Update();
                 }
                 else
                 {
@@ -98,14 +100,14 @@ namespace WebErgasia
         protected void Page_Load(object sender, EventArgs e)
         {
             Body.Attributes.Add("bgcolor","MintCream");
-            username = Request.QueryString["username"];
-            password = Request.QueryString["password"];
-            Label1.Text = "Welcome to our Address Book User " +username ;
+            username = (string)Session["username"];
+            password = (string)Session["password"];
+            Label1.Text = "Welcome to our Address Book User " + HttpUtility.HtmlEncode(username);
         }
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            this.Page.Response.Redirect("Search.aspx?username="+username + "&password=" + password);
+            this.Page.Response.Redirect("Search.aspx");
         }
 
         public bool isValidTelephone(string tel)
@@ -129,7 +131,7 @@ namespace WebErgasia
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            this.Page.Response.Redirect("Add.aspx?username=" + username + "&password=" + password);
+            this.Page.Response.Redirect("Add.aspx");
         }
         public bool isValidEmail(string em)
         {

@@ -17,22 +17,22 @@ namespace WebErgasia.Tests
         [Fact]
         public void AddedContactShowsWithItsBirthDateAndPhoto()
         {
-            var browser = new Browser(site).LogIn();
-            string photo = browser.User + ".png";
-            browser.AddContact("Mary Jones", "2107654321", photo);
-            Assert.Contains("src=\"Images/" + photo + "\"", browser.Html);
-            Assert.Equal(Browser.Png, browser.Get("Images/" + photo).Bytes);
-            Assert.Contains("<td>Road 3</td><td>13/5/1990</td><td><img src=\"Images/" + photo + "\"", browser.Get("WebForm1.aspx" + browser.Query).Html);
-            browser.Get("Add.aspx" + browser.Query);
+            var browser = new Browser(site).LogIn().AddContact("Mary Jones", "2107654321", "photo.png");
+            string photo = Regex.Match(browser.Html, "src=\"(Images/[^\"]+)\"").Groups[1].Value;
+            Assert.NotEqual(photo, Regex.Match(new Browser(site).LogIn().AddContact("Nick Brown", "2101112223", "photo.png").Html, "src=\"(Images/[^\"]+)\"").Groups[1].Value);
+            Assert.Equal(Browser.Png, browser.Get(photo).Bytes);
+            Assert.Contains("<td>Road 3</td><td>13/5/1990</td><td><img src=\"" + photo + "\"", browser.Get("WebForm1.aspx").Html);
+            browser.Get("Add.aspx");
             string day = Regex.Match(browser.Html, "__doPostBack\\('Calendar1','(\\d+)'\\)\" [^>]*>1<").Groups[1].Value;
             Assert.Matches("value=\"01/\\d\\d/\\d{4}\" name=\"TextBox8\"", browser.Event("Calendar1", day).Html);
-            Assert.Equal("/WebForm1.aspx" + browser.Query, browser.ClickImage("ImageButton1").Location);
-            Assert.EndsWith("/Add.aspx" + browser.Query, browser.Get("Add.aspx" + browser.Query).Click("Button3").Location);
+            Assert.Equal("/WebForm1.aspx", browser.ClickImage("ImageButton1").Location);
+            Assert.EndsWith("/Add.aspx", browser.Get("Add.aspx").Click("Button3").Location);
         }
 
         [Fact]
         public void AddRefusesBadFieldsAndInsertsNothing()
         {
+            Assert.Equal("/Login.aspx", new Browser(site).Get("Add.aspx").Location);
             var browser = new Browser(site).LogIn();
             var contact = browser.Contact("Mary Jones", "2107654321");
             var refused = new Dictionary<string, string>
@@ -49,7 +49,7 @@ namespace WebErgasia.Tests
             Assert.Equal("Photo field is not completed", browser.FillAdd(contact, null).Click("Button2").Alert);
             Assert.Equal("Wrong format of image", browser.Click("Button5", "photo.gif").Alert);
             Assert.Equal("Photo not selected", browser.Click("Button5", "").Alert);
-            Assert.DoesNotContain("Mary Jones", browser.Get("WebForm1.aspx" + browser.Query).Html);
+            Assert.DoesNotContain("Mary Jones", browser.Get("WebForm1.aspx").Html);
         }
 
         [Fact]
@@ -57,7 +57,7 @@ namespace WebErgasia.Tests
         {
             var browser = new Browser(site).LogIn().AddContact("Mary Jones", "2107654321", "photo.png");
             var other = new Browser(site).LogIn().AddContact("Nick Brown", "2101112223", "photo.png");
-            browser.Get("Search.aspx" + browser.Query);
+            browser.Get("Search.aspx");
             Assert.DoesNotContain("<td>", browser.Html);
             var search = new Dictionary<string, string> { ["DropDownList1"] = "Search by telephone", ["TextBox1"] = "2107654321", ["Button1"] = "Search" };
             Assert.Contains("<td>Mary Jones</td>", browser.Post(search).Html);
@@ -68,7 +68,7 @@ namespace WebErgasia.Tests
             Assert.Contains("<td>2107654321</td>", browser.Post(search).Html);
             search["TextBox1"] = "Nick Brown";
             Assert.DoesNotContain("<td>", browser.Post(search).Html);
-            Assert.Equal("/WebForm1.aspx" + browser.Query, browser.ClickImage("ImageButton1").Location);
+            Assert.Equal("/WebForm1.aspx", browser.ClickImage("ImageButton1").Location);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace WebErgasia.Tests
         private Browser WithContact(string fullName)
         {
             var browser = new Browser(site).LogIn().AddContact(fullName, "2107654321", "photo.png");
-            return browser.Get("WebForm1.aspx" + browser.Query);
+            return browser.Get("WebForm1.aspx");
         }
 
         [Fact]
@@ -27,9 +27,9 @@ namespace WebErgasia.Tests
             Assert.Contains("Welcome to our Address Book User " + browser.User, browser.Html);
             Assert.Contains("<td>Mary Jones</td>", browser.Html);
             var other = new Browser(site).LogIn();
-            Assert.DoesNotContain("Mary Jones", other.Get("WebForm1.aspx" + other.Query).Html);
-            Assert.Equal("/Search.aspx" + browser.Query, browser.Click("Button1").Location);
-            Assert.Equal("/Add.aspx" + browser.Query, browser.Get("WebForm1.aspx" + browser.Query).Click("Button2").Location);
+            Assert.DoesNotContain("Mary Jones", other.Get("WebForm1.aspx").Html);
+            Assert.Equal("/Search.aspx", browser.Click("Button1").Location);
+            Assert.Equal("/Add.aspx", browser.Get("WebForm1.aspx").Click("Button2").Location);
         }
 
         [Fact]
@@ -49,21 +49,25 @@ namespace WebErgasia.Tests
             string fullName = Regex.Match(browser.Html, "value=\"Mary Jones\" name=\"([^\"]+)\"").Groups[1].Value;
             browser.Post(new Dictionary<string, string> { ["__EVENTTARGET"] = update, [telephone] = "210765432", [fullName] = "Mary Smith" });
             Assert.Equal("Numbers  in telephone only  and total 10 needed to be valid !!!", browser.Alert);
-            Assert.Contains("<td>Mary Jones</td><td>2107654321</td>", new Browser(site).Get("WebForm1.aspx" + browser.Query).Html);
-            browser.Post(new Dictionary<string, string> { ["__EVENTTARGET"] = update, [telephone] = "2101112223", [fullName] = "Mary Smith" });
-            Assert.Contains("<td>Mary Smith</td><td>2101112223</td>", browser.Get("WebForm1.aspx" + browser.Query).Html);
+            Assert.Contains("<td>Mary Jones</td><td>2107654321</td>", browser.Get("WebForm1.aspx").Html);
+            browser.Event("GridView1", "Edit$0").Post(new Dictionary<string, string> { ["__EVENTTARGET"] = update, [telephone] = "2101112223", [fullName] = "Mary Smith" });
+            Assert.Contains("<td>Mary Smith</td><td>2101112223</td>", browser.Get("WebForm1.aspx").Html);
         }
 
         [Fact]
         public void PictureChangeStoresAndServesTheUploadedImage()
         {
-            string fullName = "Mary " + System.Guid.NewGuid().ToString("N");
-            var browser = WithContact(fullName);
-            var names = new Dictionary<string, string> { ["TextBox2"] = "Mary", ["TextBox3"] = fullName, ["Button3"] = "Button3" };
-            string file = browser.User + ".png";
-            Assert.Contains("<img src=\"Images/" + file + "\"", browser.Post(names, file).Html);
-            Assert.Equal(Browser.Png, browser.Get("Images/" + file).Bytes);
-            Assert.Equal("Wrong format of image", browser.Get("WebForm1.aspx" + browser.Query).Post(names, "photo.gif").Alert);
+            var browser = WithContact("Mary Jones");
+            var other = WithContact("Mary Jones");
+            string picture = Regex.Match(browser.Html, "<img src=\"(Images/[^\"]+)\"").Groups[1].Value;
+            var names = new Dictionary<string, string> { ["TextBox2"] = "Mary", ["TextBox3"] = "Mary Jones", ["Button3"] = "Button3" };
+            string changed = Regex.Match(other.Post(names, "photo.png").Html, "<img src=\"(Images/[^\"]+)\"").Groups[1].Value;
+            Assert.NotEqual(picture, changed);
+            Assert.Equal(Browser.Png, other.Get(changed).Bytes);
+            Assert.Contains("<img src=\"" + picture + "\"", browser.Get("WebForm1.aspx").Html);
+            var noNames = new Dictionary<string, string> { ["TextBox2"] = "", ["TextBox3"] = "", ["Button3"] = "Button3" };
+            Assert.Contains("<img src=\"" + picture + "\"", browser.Post(noNames, "photo.png").Html);
+            Assert.Equal("Wrong format of image", browser.Get("WebForm1.aspx").Post(names, "photo.gif").Alert);
             Assert.Equal("Photo not selected", browser.Post(names, "").Alert);
         }
     }

@@ -59,6 +59,15 @@ namespace WebErgasia.Tests
             }
         }
 
+        // Runs a query on the site's database with the sqlite3 shell and gives its output.
+        public static string Query(string sql)
+        {
+            var sqlite = Process.Start(new ProcessStartInfo("sqlite3") { ArgumentList = { Path.Combine(Root, "src/WebErgasia/App_Data/WebErgasia.db"), sql }, RedirectStandardOutput = true });
+            string output = sqlite.StandardOutput.ReadToEnd().Trim();
+            sqlite.WaitForExit();
+            return output;
+        }
+
         public void Dispose()
         {
             Process.Start("kill", "-TERM " + run.Id).WaitForExit();
@@ -81,13 +90,12 @@ namespace WebErgasia.Tests
         public string Html;
         public string User = "u" + Guid.NewGuid().ToString("N").Substring(0, 10);
         public string Password = "pw1";
+        public string Email = "e" + Guid.NewGuid().ToString("N") + "@example.com";
 
         public Browser(Site site)
         {
             client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = site.Address };
         }
-
-        public string Query => "?username=" + User + "&password=" + Password;
 
         public string Alert => Regex.Match(Html, "alert\\(\"(.*?)\"\\)").Groups[1].Value;
 
@@ -158,7 +166,7 @@ namespace WebErgasia.Tests
         // Registers this browser's user and logs in.
         public Browser LogIn()
         {
-            Assert.Equal("/Login.aspx", Register(User, Password, User + "@example.com").Location);
+            Assert.Equal("/Login.aspx", Register(User, Password, Email).Location);
             return LogIn(User, Password);
         }
 
@@ -174,7 +182,7 @@ namespace WebErgasia.Tests
         // Fills Add.aspx, shows the typed birth date on the calendar and uploads the photo, ready for Button2.
         public Browser FillAdd(Dictionary<string, string> contact, string photo)
         {
-            Get("Add.aspx" + Query).Post(new Dictionary<string, string>(contact) { ["Button4"] = "Button4" });
+            Get("Add.aspx").Post(new Dictionary<string, string>(contact) { ["Button4"] = "Button4" });
             return photo == null ? this : Click("Button5", photo);
         }
 
