@@ -59,8 +59,8 @@ namespace WebErgasia.Tests
         {
             var browser = WithContact("Mary Jones");
             var other = WithContact("Mary Jones");
-            string picture = Regex.Match(browser.Html, "<img src=\"(Images/[^\"]+)\"").Groups[1].Value;
             var names = new Dictionary<string, string> { ["TextBox2"] = "Mary", ["TextBox3"] = "Mary Jones", ["Button3"] = "Button3" };
+            string picture = Regex.Match(browser.Post(names, "photo.png").Html, "<img src=\"(Images/[^\"]+)\"").Groups[1].Value;
             string changed = Regex.Match(other.Post(names, "photo.png").Html, "<img src=\"(Images/[^\"]+)\"").Groups[1].Value;
             Assert.NotEqual(picture, changed);
             Assert.Equal(Browser.Png, other.Get(changed).Bytes);
