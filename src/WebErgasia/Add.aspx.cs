@@ -169,8 +169,6 @@ namespace WebErgasia
             DateTime d;
             if (DateTime.TryParse(input, out d))
             {
-                
-                string s =(string.Format("{0:d/MM/yyyy}", d));
                 Calendar1.SelectedDate = d;
                 Calendar1.VisibleDate = d;
             }

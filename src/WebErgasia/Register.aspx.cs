@@ -10,8 +10,6 @@ namespace WebErgasia
 {
     public partial class Register : System.Web.UI.Page
     {
-
-        DataTable dt = new DataTable();
         private string email = "";
         private string username = "";
         private string password = "";
@@ -75,7 +73,7 @@ namespace WebErgasia
                         SqlDataSource1.InsertParameters.Add("Passw", PasswordHash.Create(password));
                         SqlDataSource1.InsertParameters.Add("Email", email);
                         SqlDataSource1.Insert();
-                        Page.Response.Redirect("Login.aspx"); ;
+                        Page.Response.Redirect("Login.aspx");
                     }
                     catch
                     {

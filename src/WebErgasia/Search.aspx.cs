@@ -21,8 +21,6 @@ namespace WebErgasia
         
         protected void Button1_Click(object sender, EventArgs e)
         {
-            String tel_or_name = TextBox1.Text;
-
             if (DropDownList1.SelectedValue.Equals("Search by telephone"))
             {
                 SqlDataSource1.SelectCommand = "SELECT  Id,ContactName,ContactFullName,Telephone_number,EmailAddress,Country,City,Address,BirthDate,Picture from Table1 where Telephone_Number=@SearchValue and OwnerUser=@SearchOwner and [Password]= @SearchPassword";

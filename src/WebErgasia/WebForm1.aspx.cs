@@ -162,12 +162,9 @@ namespace WebErgasia
         }
         private Boolean CheckTheDate(string s)
         {
-            String date = null;
-            String input = s;
             DateTime d;
-            if (DateTime.TryParse(input, out d))
+            if (DateTime.TryParse(s, out d))
             {
-                date = (string.Format("{0:d/MM/yyyy}", d));   
                 DateTime n = DateTime.Now;
                 if ((d.Year == n.Year) && (d.Month == n.Month) && (d.Day > n.Day))
                 {
