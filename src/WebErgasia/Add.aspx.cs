@@ -95,16 +95,16 @@ namespace WebErgasia
             pic = Image1.ImageUrl;
 
             dateValid =CheckTheDate();
-            bool i5 = isValidTelephone();
-            bool i6 = isValidEmail();
-            bool i = CheckIfNotNull(fname,1);
-            bool i2 = CheckIfNotNull(lname,2);
-            bool i3 = CheckIfNotNull(country,5);
-            bool i4 = CheckIfNotNull(address, 7);
-            bool i7 = CheckIfNotNull(city, 4);
-            bool i8 = string.IsNullOrEmpty(Image1.ImageUrl);
+            bool telephoneValid = isValidTelephone();
+            bool emailValid = isValidEmail();
+            bool fnameValid = CheckIfNotNull(fname,1);
+            bool lnameValid = CheckIfNotNull(lname,2);
+            bool countryValid = CheckIfNotNull(country,5);
+            bool addressValid = CheckIfNotNull(address, 7);
+            bool cityValid = CheckIfNotNull(city, 4);
+            bool photoMissing = string.IsNullOrEmpty(Image1.ImageUrl);
 
-            if (i6 & i5 & i & i2 & i3 & i4 & i7 & dateValid & !i8)
+            if (emailValid & telephoneValid & fnameValid & lnameValid & countryValid & addressValid & cityValid & dateValid & !photoMissing)
             {
                 SqlDataSource1.InsertCommand = "Insert into Table1(ContactName,ContactFullName,Telephone_Number,EmailAddress,Country,City,Address,BirthDate,Picture,OwnerUser,[Password])" + "values (@ContactName,@ContactFullName,@Telephone_Number,@EmailAddress,@Country,@City,@Address,@BirthDate,@Picture,@OwnerUser,@Password)";
                 DataSourceParameters.Set(SqlDataSource1.InsertParameters, "ContactName", fname);
@@ -122,7 +122,7 @@ namespace WebErgasia
             }
             else
             {
-                if (i8)
+                if (photoMissing)
                 {
                     Message.Show(this, "Photo field is not completed");
                 }

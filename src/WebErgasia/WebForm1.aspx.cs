@@ -11,16 +11,16 @@ namespace WebErgasia
     {
         private string telephone;
         private string email;
-        private bool ok1;
-        private bool ok2;
-        private bool ok3;
-        private bool ok4;
-        private bool ok5;
-        private bool ok6;
-        private bool ok7;
-        private bool ok8;
+        private bool telephoneValid;
+        private bool fullNameValid;
+        private bool countryValid;
+        private bool nameValid;
+        private bool emailValid;
+        private bool cityValid;
+        private bool addressValid;
+        private bool pictureMissing;
 
-        private bool ok9;
+        private bool dateValid;
         private string pic;
 
 
@@ -64,16 +64,16 @@ namespace WebErgasia
         {
             try
             {
-                ok1 = isValidTelephone(e.NewValues[2].ToString());
-                ok5 = isValidEmail(e.NewValues[3].ToString());
-                ok2 = CheckIfNotNull(e.NewValues[1].ToString());
-                ok3 = CheckIfNotNull(e.NewValues[4].ToString());
-                ok4= CheckIfNotNull(e.NewValues[0].ToString());
-                ok6 = CheckIfNotNull(e.NewValues[5].ToString());
-                ok7 = CheckIfNotNull(e.NewValues[6].ToString());
-                ok8 = string.IsNullOrEmpty(e.NewValues[8].ToString());
-                ok9 = CheckTheDate(e.NewValues[7].ToString());
-                if (ok1 && ok2 && ok3 && ok4 && ok5 && ok6 && ok7 && !ok8 && ok9)
+                telephoneValid = isValidTelephone(e.NewValues[2].ToString());
+                emailValid = isValidEmail(e.NewValues[3].ToString());
+                fullNameValid = CheckIfNotNull(e.NewValues[1].ToString());
+                countryValid = CheckIfNotNull(e.NewValues[4].ToString());
+                nameValid= CheckIfNotNull(e.NewValues[0].ToString());
+                cityValid = CheckIfNotNull(e.NewValues[5].ToString());
+                addressValid = CheckIfNotNull(e.NewValues[6].ToString());
+                pictureMissing = string.IsNullOrEmpty(e.NewValues[8].ToString());
+                dateValid = CheckTheDate(e.NewValues[7].ToString());
+                if (telephoneValid && fullNameValid && countryValid && nameValid && emailValid && cityValid && addressValid && !pictureMissing && dateValid)
                 {
                 }
                 else
