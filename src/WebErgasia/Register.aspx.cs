@@ -16,8 +16,8 @@ namespace WebErgasia
 
         //Ta DataView gia na gineis o elegxos oti o username kai to email den yparxoun idi
         private DataView dat;
-        private string username_notusedby;
-        private string email_notusedby;
+        private string username_usedby;
+        private string email_usedby;
         protected void Page_Load(object sender, EventArgs e)
         {
             
@@ -41,11 +41,11 @@ namespace WebErgasia
             dat = (DataView)SqlDataSource1.Select(DataSourceSelectArguments.Empty);
             try
             {
-                username_notusedby = dat[0][0].ToString();
+                username_usedby = dat[0][0].ToString();
             }
             catch
             {
-                username_notusedby = "";
+                username_usedby = "";
             }
             //Elegxos an to email yparxei hdh se sygkekrimeno user
             SqlDataSource1.SelectCommand = "Select * from [Table] where Email=@SearchEmail";
@@ -53,11 +53,11 @@ namespace WebErgasia
             dat = (DataView)SqlDataSource1.Select(DataSourceSelectArguments.Empty);
             try
             {
-                email_notusedby= dat[0][0].ToString();
+                email_usedby= dat[0][0].ToString();
             }
             catch
             {
-                email_notusedby = "";
+                email_usedby = "";
             }
             Register1 reg = new Register1(email,username,password);
             bool isnotnullPass = reg.CheckIfNotNullPass();
@@ -65,7 +65,7 @@ namespace WebErgasia
             bool isValid = reg.isValidEmail();
             if (isnotnullPass && isnotnullUser && isValid)
             {
-                if (email_notusedby.Equals("") && username_notusedby.Equals(""))
+                if (email_usedby.Equals("") && username_usedby.Equals(""))
                 {
                     try
                     {
