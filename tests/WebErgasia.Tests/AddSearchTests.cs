@@ -18,8 +18,8 @@ namespace WebErgasia.Tests
         public void AddedContactShowsWithItsBirthDateAndPhoto()
         {
             var browser = new Browser(site).LogIn().AddContact("Mary Jones", "2107654321", "photo.png");
-            string photo = Regex.Match(browser.Html, "src=\"(Images/[^\"]+)\"").Groups[1].Value;
-            Assert.NotEqual(photo, Regex.Match(new Browser(site).LogIn().AddContact("Nick Brown", "2101112223", "photo.png").Html, "src=\"(Images/[^\"]+)\"").Groups[1].Value);
+            string photo = browser.Picture;
+            Assert.NotEqual(photo, new Browser(site).LogIn().AddContact("Nick Brown", "2101112223", "photo.png").Picture);
             Assert.Equal(Browser.Png, browser.Get(photo).Bytes);
             Assert.Contains("<td>Road 3</td><td>13/5/1990</td><td><img src=\"" + photo + "\"", browser.Get("WebForm1.aspx").Html);
             browser.Get("Add.aspx");

@@ -60,8 +60,8 @@ namespace WebErgasia.Tests
             var browser = WithContact("Mary Jones");
             var other = WithContact("Mary Jones");
             var names = new Dictionary<string, string> { ["TextBox2"] = "Mary", ["TextBox3"] = "Mary Jones", ["Button3"] = "Button3" };
-            string picture = Regex.Match(browser.Post(names, "photo.png").Html, "<img src=\"(Images/[^\"]+)\"").Groups[1].Value;
-            string changed = Regex.Match(other.Post(names, "photo.png").Html, "<img src=\"(Images/[^\"]+)\"").Groups[1].Value;
+            string picture = browser.Post(names, "photo.png").Picture;
+            string changed = other.Post(names, "photo.png").Picture;
             Assert.NotEqual(picture, changed);
             Assert.Equal(Browser.Png, other.Get(changed).Bytes);
             Assert.Contains("<img src=\"" + picture + "\"", browser.Get("WebForm1.aspx").Html);

@@ -99,6 +99,9 @@ namespace WebErgasia.Tests
 
         public string Alert => Regex.Match(Html, "alert\\(\"(.*?)\"\\)").Groups[1].Value;
 
+        // The first uploaded picture that the page shows.
+        public string Picture => Regex.Match(Html, "src=\"(Images/[^\"]+)\"").Groups[1].Value;
+
         public string Location => Response.Headers.Location?.ToString();
 
         public byte[] Bytes => Response.Content.ReadAsByteArrayAsync().Result;
